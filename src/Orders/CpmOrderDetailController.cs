@@ -9,9 +9,6 @@ using System.Threading.Tasks;
 using Volo.Abp;
 using Volo.Abp.Application.Dtos;
 using Volo.Abp.AspNetCore.Mvc;
-using Volo.Abp.Content;
-using Volo.Abp.DependencyInjection;
-using Volo.Abp.IO;
 
 namespace Zalvotia.Ics.Cpm.Orders;
 

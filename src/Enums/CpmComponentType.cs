@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.Cpm.Enums;
+
+public enum CpmComponentType
+{
+    Chip
+}

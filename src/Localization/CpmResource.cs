@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.Cpm.Localization;
+
+public class CpmResource
+{
+}
