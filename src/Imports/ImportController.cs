@@ -1,4 +1,5 @@
 using Zalvotia.Ics.Cpm.Enums;
+using Zalvotia.Ics.Cpm.Orders;
 using Zalvotia.Ics.Cpm.Orders.Dtos;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -24,9 +25,11 @@ namespace Zalvotia.Ics.Cpm.Imports;
 public class ImportController : AbpController
 {
     private readonly ILogger<ImportController> _logger;
-    public ImportController(ILogger<ImportController> logger)
+    private readonly ICpmOrderDetailAppService _orderDetailAppService;
+    public ImportController(ILogger<ImportController> logger, ICpmOrderDetailAppService orderDetailAppService)
     {
         _logger = logger;
+        _orderDetailAppService = orderDetailAppService;
     }
 
     [HttpPost]
@@ -41,6 +44,7 @@ public class ImportController : AbpController
             using (MemoryStream ms = new MemoryStream())
             {
                 await file.CopyToAsync(ms);
+                ms.Seek(0, SeekOrigin.Begin);
                 HSSFWorkbook formulaWorkbook = new HSSFWorkbook(ms);
                 ISheet formulaSheet = formulaWorkbook.GetSheetAt(0);
                 IRow headerRow = formulaSheet.GetRow(0);
@@ -51,7 +55,7 @@ public class ImportController : AbpController
                 //最后一列的标号
                 int cellCount = headerRow.LastCellNum;
                 List<CreateCpmOrderDetailDto> list = new List<CreateCpmOrderDetailDto>();
-                for (int i = recordStartRow; i < recordEndRow; i++)
+                for (int i = recordStartRow; i <= recordEndRow; i++)
                 {
                     var recordRow = formulaSheet.GetRow(i);
                     if (recordRow != null)
@@ -68,6 +72,8 @@ public class ImportController : AbpController
                 }
 
                 formulaWorkbook.Close();
+                foreach (var item in list) await _orderDetailAppService.CreateAsync(item);
+                return list.Count;
             }
         }
 
