@@ -6,6 +6,8 @@ using NPOI.HSSF.UserModel;
 using Volo.Abp.Application.Dtos;
 using Xunit;
 using Zalvotia.Ics.Cpm.Orders.Dtos;
+using Zalvotia.Ics.Cpm.Records.Dtos;
+using Zalvotia.Ics.Cpm.Reports.Dtos;
 
 namespace Zalvotia.Ics.Cpm.Tests;
 
@@ -62,5 +64,24 @@ public class CpmApiTests
         Assert.Equal(2, await (await client.PostAsync($"/api/ics/cpm/import/order-detail/{order.Id}", form)).Content.ReadFromJsonAsync<int>());
         var details = (await client.GetFromJsonAsync<ListResultDto<CpmOrderDetailDto>>($"/api/ics/cpm/orders/order-detail/all?orderId={order.Id}")).Items;
         Assert.Equal(["A 2", "B 5"], details.Select(x => $"{x.Code} {x.Count}").Order());
+    }
+
+    [Fact]
+    public async Task Records_and_plans_come_back_in_the_reports()
+    {
+        using var client = NewApi().CreateClient();
+        foreach (var (code, count, time) in new[] { ("A", 3, "2026-03-05T08:00"), ("A", 4, "2026-03-05T17:00"), ("B", 2, "2026-03-07T08:00"), ("A", 5, "2026-04-01T08:00"), ("A", 9, "2025-03-05T08:00") })
+            await PostAsync<CpmRecordDto>(client, "/api/ics/cpm/records/record", new CreateCpmRecordDto { Code = code, Count = count, RecordTime = DateTime.Parse(time) });
+        await PostAsync<CpmRecordPlanDto>(client, "/api/ics/cpm/records/record-plan", new CreateCpmRecordPlanDto { Year = 2026, Month = 3, Count = 20 });
+        await PostAsync<CpmOrderDetailDto>(client, "/api/ics/cpm/orders/order-detail", new CreateCpmOrderDetailDto { Code = "A", Count = 30 });
+
+        const string reports = "/api/ics/cpm/reports";
+        var counts = await client.GetFromJsonAsync<CpmReportCountDto>($"{reports}/count");
+        Assert.Equal((30, 23), (counts.OrderCount, counts.RecordCount));
+        Assert.Equal(9, (await client.GetFromJsonAsync<List<CpmReportMonthlyDto>>($"{reports}/monthly?year=2026"))[2].Count);
+        var progress = await client.GetFromJsonAsync<List<CpmReportProgressDto>>($"{reports}/progress?year=2026");
+        Assert.Equal([(3, 20, 9), (4, 0, 5)], progress.Skip(2).Take(2).Select(x => (x.Month, x.PlanCount, x.Count)));
+        var statement = await client.GetFromJsonAsync<List<CpmReportMonthlyStatementDto>>($"{reports}/statement?year=2026&month=3");
+        Assert.Equal(["A 30 7 5:7", "B 0 2 7:2"], statement.Select(x => $"{x.Code} {x.OrderCount} {x.Count} {string.Join(",", x.Days.Select(d => $"{d.Day}:{d.Count}"))}").Order());
     }
 }
