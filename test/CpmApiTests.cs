@@ -2,9 +2,13 @@ using System.Net;
 using System.Net.Http.Json;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using NPOI.HSSF.UserModel;
 using Volo.Abp.Application.Dtos;
 using Xunit;
+using Zalvotia.Ics.Cpm.EntityFrameworkCore;
+using Zalvotia.Ics.Cpm.InventoryManagement;
+using Zalvotia.Ics.Cpm.InventoryManagement.Dtos;
 using Zalvotia.Ics.Cpm.Orders.Dtos;
 using Zalvotia.Ics.Cpm.Records.Dtos;
 using Zalvotia.Ics.Cpm.Reports.Dtos;
@@ -83,5 +87,29 @@ public class CpmApiTests
         Assert.Equal([(3, 20, 9), (4, 0, 5)], progress.Skip(2).Take(2).Select(x => (x.Month, x.PlanCount, x.Count)));
         var statement = await client.GetFromJsonAsync<List<CpmReportMonthlyStatementDto>>($"{reports}/statement?year=2026&month=3");
         Assert.Equal(["A 30 7 5:7", "B 0 2 7:2"], statement.Select(x => $"{x.Code} {x.OrderCount} {x.Count} {string.Join(",", x.Days.Select(d => $"{d.Day}:{d.Count}"))}").Order());
+    }
+
+    [Fact]
+    public async Task Warehoused_components_are_numbered_per_project_in_entry_order()
+    {
+        using var api = NewApi();
+        using var client = api.CreateClient();
+        var (projectId, otherProjectId) = (Guid.NewGuid(), Guid.NewGuid());
+        using (var scope = api.Services.CreateScope())
+        {
+            var db = scope.ServiceProvider.GetRequiredService<CpmDbContext>();
+            foreach (var (project, code, day) in new[] { (projectId, "B", 3), (projectId, "A", 1), (otherProjectId, "C", 2), (projectId, "D", 0) })
+            {
+                var component = new CpmComponent { ProjectId = project, Code = code };
+                db.Add(component);
+                if (day > 0) db.Add(new CpmGodownEntry { ProjectId = project, ComponentId = component.Id, EntryTime = new DateTime(2026, 1, day) });
+            }
+            db.SaveChanges();
+        }
+
+        const string components = "/api/cpm/InventoryManagement/cpm-component";
+        await client.PostAsync($"{components}/test", null);
+        var list = await client.GetFromJsonAsync<PagedResultDto<CpmComponentYRKDto>>($"{components}/getListYRK?projectId={projectId}");
+        Assert.Equal(["A 1 1", "B 2 3"], list.Items.Select(x => $"{x.Code} {x.InCodeNo} {x.EntryTime.Day}"));
     }
 }

@@ -31,7 +31,7 @@ namespace Zalvotia.Ics.Cpm.InventoryManagement;
             return _service.GetAllStateListAsync(input);
         }
         [HttpGet]
-        [Route(" getListYRK")]
+        [Route("getListYRK")]
         public  Task<PagedResultDto<CpmComponentYRKDto>> GetListYRKAsync(CpmComponentGetYRKListInput input)
         {
             return _service.GetListYRKAsync(input);
