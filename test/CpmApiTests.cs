@@ -4,9 +4,11 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using NPOI.HSSF.UserModel;
+using NPOI.XSSF.UserModel;
 using Volo.Abp.Application.Dtos;
 using Xunit;
 using Zalvotia.Ics.Cpm.EntityFrameworkCore;
+using Zalvotia.Ics.Cpm.Exports;
 using Zalvotia.Ics.Cpm.InventoryManagement;
 using Zalvotia.Ics.Cpm.InventoryManagement.Dtos;
 using Zalvotia.Ics.Cpm.Orders.Dtos;
@@ -111,5 +113,23 @@ public class CpmApiTests
         await client.PostAsync($"{components}/test", null);
         var list = await client.GetFromJsonAsync<PagedResultDto<CpmComponentYRKDto>>($"{components}/getListYRK?projectId={projectId}");
         Assert.Equal(["A 1 1", "B 2 3"], list.Items.Select(x => $"{x.Code} {x.InCodeNo} {x.EntryTime.Day}"));
+    }
+
+    [Fact]
+    public async Task Export_helper_fills_a_template_and_builds_a_statement()
+    {
+        var template = Path.GetTempFileName();
+        var workbook = new XSSFWorkbook();
+        workbook.CreateSheet().CreateRow(0).CreateCell(0).SetCellValue("kept");
+        using (var file = File.Create(template)) workbook.Write(file);
+        object[] values = ["text", 7, 2.5];
+        var filled = new XSSFWorkbook(new MemoryStream(await ExcelStatementHelper.GetExportDataAsync(template, 0, 2, 1, 1, 3, (i, j) => values[j]))).GetSheetAt(0);
+        var row = filled.GetRow(2);
+        Assert.Equal(("kept", "text", 7, 2.5), (filled.GetRow(0).GetCell(0).StringCellValue, row.GetCell(1).StringCellValue, row.GetCell(2).NumericCellValue, row.GetCell(3).NumericCellValue));
+
+        var statement = new HSSFWorkbook(new MemoryStream(await ExcelStatementHelper.GetStatementExportDataAsync("Title",
+            [new() { Title = "Code", FirstRow = 1, LastRow = 2, Width = 4 }], [new() { Title = "Day 1", Width = 2 }], 2, 6, (i, j) => i * 10 + j))).GetSheetAt(0);
+        Assert.Equal(["Title", "Code", "Day 1"], new[] { (0, 0), (1, 0), (2, 5) }.Select(c => statement.GetRow(c.Item1).GetCell(c.Item2).StringCellValue));
+        Assert.Equal((0, 15), (statement.GetRow(3).GetCell(0).NumericCellValue, statement.GetRow(4).GetCell(5).NumericCellValue));
     }
 }

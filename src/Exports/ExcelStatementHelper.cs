@@ -59,7 +59,7 @@ public class ExcelStatementHelper
             byte[] resultBytes = null;
             using (var ms = new MemoryStream())
             {
-                workbook.Write(ms, false);
+                workbook.Write(ms, true);
                 ms.Seek(0, SeekOrigin.Begin);
                 resultBytes = ms.ToArray();
                 ms.Close();
