@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using Volo.Abp.Application.Dtos;
 using Xunit;
@@ -54,22 +55,24 @@ public class CpmApiTests
     public async Task Import_saves_the_sheets_rows()
     {
         using var client = NewApi().CreateClient();
-        var order = await PostAsync<CpmOrderDto>(client, "/api/ics/cpm/orders/order", new CreateCpmOrderDto { Name = "a" });
-        var workbook = new HSSFWorkbook();
-        var sheet = workbook.CreateSheet();
-        sheet.CreateRow(0).CreateCell(0).SetCellValue("header");
-        foreach (var (row, code, count) in new[] { (3, "A", 2), (4, "B", 5) })
+        foreach (IWorkbook workbook in new IWorkbook[] { new HSSFWorkbook(), new XSSFWorkbook() })
         {
-            var cells = sheet.CreateRow(row);
-            cells.CreateCell(0).SetCellValue(code);
-            cells.CreateCell(2).SetCellValue(count);
+            var order = await PostAsync<CpmOrderDto>(client, "/api/ics/cpm/orders/order", new CreateCpmOrderDto { Name = "a" });
+            var sheet = workbook.CreateSheet();
+            sheet.CreateRow(0).CreateCell(0).SetCellValue("header");
+            foreach (var (row, code, count) in new[] { (3, "A", 2), (4, "B", 5) })
+            {
+                var cells = sheet.CreateRow(row);
+                cells.CreateCell(0).SetCellValue(code);
+                cells.CreateCell(2).SetCellValue(count);
+            }
+            var stream = new MemoryStream();
+            workbook.Write(stream);
+            var form = new MultipartFormDataContent { { new ByteArrayContent(stream.ToArray()), "file", "details.xls" } };
+            Assert.Equal(2, await (await client.PostAsync($"/api/ics/cpm/import/order-detail/{order.Id}", form)).Content.ReadFromJsonAsync<int>());
+            var details = (await client.GetFromJsonAsync<ListResultDto<CpmOrderDetailDto>>($"/api/ics/cpm/orders/order-detail/all?orderId={order.Id}")).Items;
+            Assert.Equal(["A 2", "B 5"], details.Select(x => $"{x.Code} {x.Count}").Order());
         }
-        var stream = new MemoryStream();
-        workbook.Write(stream);
-        var form = new MultipartFormDataContent { { new ByteArrayContent(stream.ToArray()), "file", "details.xls" } };
-        Assert.Equal(2, await (await client.PostAsync($"/api/ics/cpm/import/order-detail/{order.Id}", form)).Content.ReadFromJsonAsync<int>());
-        var details = (await client.GetFromJsonAsync<ListResultDto<CpmOrderDetailDto>>($"/api/ics/cpm/orders/order-detail/all?orderId={order.Id}")).Items;
-        Assert.Equal(["A 2", "B 5"], details.Select(x => $"{x.Code} {x.Count}").Order());
     }
 
     [Fact]

@@ -45,7 +45,7 @@ public class ImportController : AbpController
             {
                 await file.CopyToAsync(ms);
                 ms.Seek(0, SeekOrigin.Begin);
-                HSSFWorkbook formulaWorkbook = new HSSFWorkbook(ms);
+                IWorkbook formulaWorkbook = WorkbookFactory.Create(ms);
                 ISheet formulaSheet = formulaWorkbook.GetSheetAt(0);
                 IRow headerRow = formulaSheet.GetRow(0);
                 //从第4行开始
